@@ -172,9 +172,3 @@ namespace UnityEngine.SceneManagement {
 		}
 	}
 }
-
-namespace UnityEngine.UI {
-
-	class Placeholder {
-	}
-}
