@@ -6,9 +6,6 @@ public class Background : MonoBehaviour {
 
     public Sprite[] backgrounds;
 
-    public Background() {
-    }
-
     void OnEnable()
     {
         Debug.Log("Level - " + LevelLoader.instance.level);
