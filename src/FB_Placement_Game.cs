@@ -91,7 +91,7 @@ public class FB_Placement_Game : MonoBehaviour
         };
 
 		// Reload after closing so the next show has an ad ready.
-		this.interstitialAd_Instance.interstitialAdDidClose = delegate () {
+		this.interstitialAd_Instance.InterstitialAdDidClose = delegate () {
 			this.interstitialAd_Instance.LoadAd();
 		};
 

@@ -6,7 +6,7 @@ using UnityEngine;
 namespace AudienceNetwork {
 
 	public class InterstitialAd {
-		public Action InterstitialAdDidLoad, InterstitialAdWillLogImpression, InterstitialAdDidClick, interstitialAdDidClose;
+		public Action InterstitialAdDidLoad, InterstitialAdWillLogImpression, InterstitialAdDidClick, InterstitialAdDidClose;
 		public Action<string> InterstitialAdDidFailWithError;
 		string placementId;
 		AdCallbacks callbacks;
@@ -27,7 +27,7 @@ namespace AudienceNetwork {
 		public void Show () {
 			Debug.Log ("Facebook interstitial shown: " + placementId);
 			// Nobody watches it here, so it closes on the next frame.
-			callbacks.pending.Add (interstitialAdDidClose);
+			callbacks.pending.Add (InterstitialAdDidClose);
 		}
 
 		public void Dispose () {
